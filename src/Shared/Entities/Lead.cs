@@ -1,0 +1,11 @@
+/*
+ * A seller kept by a run.
+ */
+namespace Shared.Entities;
+
+public class Lead
+{
+    public string Id { get; set; }
+    public string Name { get; set; }
+    public string Phone { get; set; }
+}
