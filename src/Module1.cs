@@ -14,16 +14,11 @@ internal class Module1
 	    {
 	        var s = new StringBuilder();
 
-	        var x = e;
+	        int i = 0;
 
-	        int i = default;
-
-	        char y = default;
-
-		    while (i < x.Length)
+		    while (i < e.Length)
 	        {
-	            y = x[i];
-	            s.Append(((char)((int)(y ^ n))));
+	            s.Append((char)(e[i] ^ n));
 
 	            i++;
 	        }
@@ -31,6 +26,6 @@ internal class Module1
 	        return s.ToString();
 	    }
 
-	    return default(string);
+	    return null;
 	}
 }
