@@ -8,7 +8,7 @@ using System.Text;
 
 internal class Module1
 {
-	public static string SERT(string e, int n)
+	public static string SERT(string text, int key)
 	{
 	    if (Assembly.GetExecutingAssembly().FullName == Assembly.GetCallingAssembly().FullName)
 	    {
@@ -16,9 +16,9 @@ internal class Module1
 
 	        int i = 0;
 
-		    while (i < e.Length)
+		    while (i < text.Length)
 	        {
-	            s.Append((char)(e[i] ^ n));
+	            s.Append((char)(text[i] ^ key));
 
 	            i++;
 	        }
